@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+using System.Diagnostics;
+
+namespace StorageView
+{
+    public partial class ucOverall : UserControl
+    {
+        /// <summary>
+        /// Hosts the overview panel with the performance and warning VM counts and a button that
+        /// opens help.
+        /// </summary>
+        public ucOverall()
+        {
+            InitializeComponent();
+        }
+
+        public void UpdateOverallTexts()
+        {
+            // A fresh PerfStatus carries whatever counts its constructor sets, so this resets both
+            // labels from the default status.
+            UpdateOverallTexts(new PerfStatus());
+        }
+
+        public void UpdateOverallTexts(PerfStatus status)
+        {
+            // Each call passes a plural format with {0} for the count and a separate fixed text
+            // for exactly one VM.
+            lblPermOther.Text = Utils.GetOverallText(status.PerfVMs, "Performance of {0} VMs is being Adversely Impacted", "Performance of 1 VM is being Adversely Impacted");
+            lblWastedOther.Text = Utils.GetOverallText(status.WarnVMs, "{0} VMs may be Experiencing Issues", "1 VM may be Experiencing Issues");
+
+            // The resulting label texts are logged as well, so the log shows what the user saw.
+            Utils.LogInfo("Overall texts updated:");
+            Utils.LogInfo(lblPermOther.Text);
+            Utils.LogInfo(lblWastedOther.Text);
+        }
+
+
+
+
+        private void btnFixUsingCA_Click(object sender, EventArgs e)
+        {
+            Process.Start(Consts.PERFORMANCE_PROBLEMS_URL);
+        }
+
+
+
+        private void btnFixWithOP_Click(object sender, EventArgs e)
+        {
+            Process.Start(Consts.AVAILABLE_CAPACITY_URL);
+        }
+    }
+}
