@@ -361,22 +361,22 @@ namespace StorageView
 
         private void btnConnect_MouseHover(object sender, EventArgs e)
         {
-            btnConnect.Image = VelleTec.resources.connectHover;
+            btnConnect.Image = StorageView.resources.connectHover;
         }
 
         private void btnConnect_MouseLeave(object sender, EventArgs e)
         {
-            btnConnect.Image = VelleTec.resources.connectNorm;
+            btnConnect.Image = StorageView.resources.connectNorm;
         }
 
         private void btnConnect_MouseDown(object sender, MouseEventArgs e)
         {
-            btnConnect.Image = VelleTec.resources.connectDown;
+            btnConnect.Image = StorageView.resources.connectDown;
         }
 
         private void btnConnect_MouseUp(object sender, MouseEventArgs e)
         {
-            btnConnect.Image = VelleTec.resources.connectNorm;
+            btnConnect.Image = StorageView.resources.connectNorm;
         }
 
         private void btnConnect_Click(object sender, EventArgs e)
@@ -510,7 +510,7 @@ namespace StorageView
             // 
             // pictureBox13
             // 
-            this.pictureBox13.Image = VelleTec.resources.torvara;
+            this.pictureBox13.Image = StorageView.resources.torvara;
             this.pictureBox13.Location = new System.Drawing.Point(129, 12);
             this.pictureBox13.Name = "pictureBox13";
             this.pictureBox13.Size = new System.Drawing.Size(240, 45);
@@ -636,7 +636,7 @@ namespace StorageView
             this.btnConnect.BackColor = System.Drawing.Color.Transparent;
             this.btnConnect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnConnect.ForeColor = System.Drawing.Color.Transparent;
-            this.btnConnect.Image = VelleTec.resources.connectNorm;
+            this.btnConnect.Image = StorageView.resources.connectNorm;
             this.btnConnect.Location = new System.Drawing.Point(540, 410);
             this.btnConnect.Name = "btnConnect";
             this.btnConnect.Size = new System.Drawing.Size(137, 44);

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
-using StorageView.GUICommunication;
-using StorageView.Analysis;
 using StorageViewCommon;
 
 namespace StorageView

@@ -19,17 +19,17 @@ namespace StorageView
                    {
                        {
                            LinkStates.NORMAL, 
-                           Bitmap.FromHbitmap(VelleTec.resources.state_ok.GetHbitmap())
+                           Bitmap.FromHbitmap(StorageView.resources.state_ok.GetHbitmap())
                        },
 
                         {
                            LinkStates.ALARM,
-                           Bitmap.FromHbitmap(VelleTec.resources.perf_alarm.GetHbitmap())
+                           Bitmap.FromHbitmap(StorageView.resources.perf_alarm.GetHbitmap())
                        },
 
                           {
                            LinkStates.WARNING,
-                           Bitmap.FromHbitmap(VelleTec.resources.waste_alarm.GetHbitmap())
+                           Bitmap.FromHbitmap(StorageView.resources.waste_alarm.GetHbitmap())
                        }
                
                    };

@@ -464,12 +464,12 @@ namespace StorageView
 
                                 if (virtualHardware != null)
                                 {
-                              Utils.LogInfo(string.Format("\tvCpu allocated = {0}, Guest memory allocated = {1}", virtualHardware.numCPU, 1048576 * virtualHardware.memoryMB));
+                              Utils.LogInfo(string.Format("\tvCpu allocated = {0}, Guest memory allocated = {1}", virtualHardware.numCPU, 1048576L * virtualHardware.memoryMB));
 
                               vmStats.vCpuCount = virtualHardware.numCPU;
                               // Configured memory in MB is converted to bytes, e.g. 4096 MB gives
                               // 4,294,967,296 bytes.
-                              vmStats.memAlloc = 1048576 * virtualHardware.memoryMB;
+                              vmStats.memAlloc = 1048576L * virtualHardware.memoryMB;
 
                               // Configured memory and vCPUs count toward the virtual totals only
                               // for running VMs.

@@ -349,6 +349,12 @@ namespace StorageView
                         // existed.
                         dsLink.LinkLatency = hostDs.latency;
                     }
+                    // Merged before any server is configured, the snapshot keeps the timestamp unset,
+                    // so it is taken again, with its server, once a configuration exists.
+                    if (config != null)
+                    {
+                        curData.dataTimeStamp = data.utcTimestamp;
+                    }
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
-using StorageView.Analysis;
 
 namespace StorageView{
     public partial class ucOverallHost : ucRounded

@@ -95,7 +95,7 @@ namespace StorageView
 
             // Copies the source pixels unscaled because the destination and source rectangles are
             // the same size.
-            g.DrawImage(Properties.Resources.ul, ulRect, 0, 0, ulWidth, ulHeight, GraphicsUnit.Pixel, ulAttrs);
+            g.DrawImage(resources.ul, ulRect, 0, 0, ulWidth, ulHeight, GraphicsUnit.Pixel, ulAttrs);
 
 
             // Upper-Right corner
@@ -105,21 +105,21 @@ namespace StorageView
             // 280 puts this corner at x 264.
             Rectangle urRect = new Rectangle(urPoint, new Size(urWidth, urHeight));
 
-            g.DrawImage(Properties.Resources.ur, urRect, 0, 0, urWidth, urHeight, GraphicsUnit.Pixel, ulAttrs);
+            g.DrawImage(resources.ur, urRect, 0, 0, urWidth, urHeight, GraphicsUnit.Pixel, ulAttrs);
 
             // Bottom-Right corner
 
             Point drPoint = new Point(this.Width - drWidth, this.Height - drHeight);
             Rectangle drRect = new Rectangle(drPoint, new Size(drWidth, drHeight));
 
-            g.DrawImage(Properties.Resources.dr, drRect, 0, 0, drWidth, drHeight, GraphicsUnit.Pixel, ulAttrs);
+            g.DrawImage(resources.dr, drRect, 0, 0, drWidth, drHeight, GraphicsUnit.Pixel, ulAttrs);
 
             // Bottom-Left corner
 
             Point dlPoint = new Point(0, this.Height - dlHeight);
             Rectangle dlRect = new Rectangle(dlPoint, new Size(dlWidth, dlHeight));
 
-            g.DrawImage(Properties.Resources.dl, dlRect, 0, 0, dlWidth, dlHeight, GraphicsUnit.Pixel, ulAttrs);
+            g.DrawImage(resources.dl, dlRect, 0, 0, dlWidth, dlHeight, GraphicsUnit.Pixel, ulAttrs);
 
             // UpperBar
 
@@ -128,7 +128,7 @@ namespace StorageView
             // e.g. Width 280 gives 280-12-16+3 = 255 pixels.
             Rectangle ubRect = new Rectangle(ubPoint, new Size(this.Width - ulWidth - urWidth + 3, 4));
 
-            g.DrawImage(Properties.Resources.ub, ubRect, 0, 0, ubWidth, ubHeight, GraphicsUnit.Pixel, ulAttrs);
+            g.DrawImage(resources.ub, ubRect, 0, 0, ubWidth, ubHeight, GraphicsUnit.Pixel, ulAttrs);
 
             // LeftBar
 
@@ -137,7 +137,7 @@ namespace StorageView
             // gives 78-11-11+1 = 57 pixels.
             Rectangle lbRect = new Rectangle(lbPoint, new Size(3, this.Height - ulHeight - dlHeight + 1));
 
-            g.DrawImage(Properties.Resources.lb, lbRect, 0, 0, lbWidth, lbHeight, GraphicsUnit.Pixel, ulAttrs);
+            g.DrawImage(resources.lb, lbRect, 0, 0, lbWidth, lbHeight, GraphicsUnit.Pixel, ulAttrs);
         }
 
 

@@ -51,9 +51,9 @@ namespace StorageView
             // 
             // inprocessImage
             // 
-            this.inprocessImage.ErrorImage = global::StorageView.properties.resources.inprocess;
-            this.inprocessImage.Image = global::StorageView.properties.resources.inprocess;
-            this.inprocessImage.InitialImage = global::StorageView.properties.resources.inprocess;
+            this.inprocessImage.ErrorImage = global::StorageView.resources.inprocess;
+            this.inprocessImage.Image = global::StorageView.resources.inprocess;
+            this.inprocessImage.InitialImage = global::StorageView.resources.inprocess;
             this.inprocessImage.Location = new System.Drawing.Point(364, 79);
             this.inprocessImage.Name = "inprocessImage";
             this.inprocessImage.Size = new System.Drawing.Size(32, 32);
