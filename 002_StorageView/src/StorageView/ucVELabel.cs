@@ -7,7 +7,6 @@ namespace StorageView
     /// </summary>
     public class ucVELabel : UserControl
     {
-        private System.ComponentModel.IContainer components;
         private Label lblAddress;
 
         public ucVELabel()
@@ -18,18 +17,6 @@ namespace StorageView
         public void SetAddress(string address)
         {
             lblAddress.Text = address;
-        }
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         #region Component Designer generated code
