@@ -49,9 +49,10 @@ namespace StorageView.Tests
         public void StatusWindowShowsTheBusiestLinksOfTheDataFile()
         {
             SaveConfig("http://vc.lab.local/", "administrator");
-            File.Copy(standInData, StorageViewStorage.getDefaultDataFileName());
             mainForm form = mainForm.getMainForm(false);
             form.Show();
+            // The collector service writes its file while the window is open.
+            File.Copy(standInData, StorageViewStorage.getDefaultDataFileName());
             ucBNStrip strip = Field<ucBNStrip>(form, "ucBNStrip1");
             DateTime until = DateTime.Now.AddSeconds(20);
             while (strip.BNs[4].GetLink() == null && DateTime.Now < until)
