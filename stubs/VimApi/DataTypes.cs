@@ -20,11 +20,6 @@ namespace VimApi
         public ManagedObjectReference perfManager;
     }
 
-    public class UserSession
-    {
-        public string userName;
-    }
-
     public class DynamicProperty
     {
         public string name;

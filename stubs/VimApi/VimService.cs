@@ -35,7 +35,7 @@ namespace VimApi
             return content;
         }
 
-        public UserSession Login(ManagedObjectReference sessionManager, string userName, string password, string locale)
+        public void Login(ManagedObjectReference sessionManager, string userName, string password, string locale)
         {
             Inventory inv = Load();
             if (userName != inv.user || password != inv.password)
@@ -43,7 +43,6 @@ namespace VimApi
                 throw new SoapException("Cannot complete login due to an incorrect user name or password.", SoapException.ClientFaultCode);
             }
             loggedIn = true;
-            return new UserSession { userName = userName };
         }
 
         public void Logout(ManagedObjectReference sessionManager)
@@ -109,8 +108,7 @@ namespace VimApi
         }
 
         /// <summary>
-        /// One entity metric per query spec, with a series for each asked metric that has samples;
-        /// maxSample, when given, keeps only the latest samples.
+        /// One entity metric per query spec, with a series for each asked metric that has samples.
         /// </summary>
         public PerfEntityMetricBase[] QueryPerf(ManagedObjectReference perfManager, PerfQuerySpec[] querySpec)
         {
@@ -126,12 +124,7 @@ namespace VimApi
                     {
                         if (s.counterId == id.counterId && (s.instance ?? "") == (id.instance ?? ""))
                         {
-                            long[] values = s.Values();
-                            if (spec.maxSampleSpecified && spec.maxSample > 0 && values.Length > spec.maxSample)
-                            {
-                                values = values.Skip(values.Length - spec.maxSample).ToArray();
-                            }
-                            series.Add(new PerfMetricIntSeries { id = id, value = values });
+                            series.Add(new PerfMetricIntSeries { id = id, value = s.Values() });
                         }
                     }
                 }
