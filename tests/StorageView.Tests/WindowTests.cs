@@ -37,11 +37,19 @@ namespace StorageView.Tests
             using (ConfigureTool dialog = ConfigureTool.getConfigureTool())
             {
                 ComboBox warning = Field<ComboBox>(dialog, "minUtilization");
+                TextBox password = Field<TextBox>(dialog, "passwordText");
                 Button connect = Field<Button>(dialog, "btnConnect");
+                dialog.Show();
+                warning.Focus();
                 warning.SelectedIndex = 3; // 25 ms, the alarm level
                 Assert.False(connect.Enabled);
+                // Validating keeps focus on the warning level while the levels conflict.
+                password.Focus();
+                Assert.Same(warning, dialog.ActiveControl);
                 warning.SelectedIndex = 2;
                 Assert.True(connect.Enabled);
+                password.Focus();
+                Assert.Same(password, dialog.ActiveControl);
             }
         }
 

@@ -576,6 +576,7 @@ namespace StorageView
             this.maxUtilization.TabIndex = 9;
             this.maxUtilization.ValueMember = "collectionPeriodValue";
             this.maxUtilization.SelectedIndexChanged += new System.EventHandler(this.maxUtilization_SelectedIndexChanged);
+            this.maxUtilization.Validating += new System.ComponentModel.CancelEventHandler(this.checkLevels);
             this.maxUtilization.KeyDown += new System.Windows.Forms.KeyEventHandler(this.configureTool_KeyDown);
             // 
             // label6
@@ -615,6 +616,7 @@ namespace StorageView
             this.minUtilization.TabIndex = 7;
             this.minUtilization.ValueMember = "collectionPeriodValue";
             this.minUtilization.SelectedIndexChanged += new System.EventHandler(this.minUtilization_SelectedIndexChanged);
+            this.minUtilization.Validating += new System.ComponentModel.CancelEventHandler(this.checkLevels);
             this.minUtilization.KeyDown += new System.Windows.Forms.KeyEventHandler(this.configureTool_KeyDown);
             // 
             // label7
