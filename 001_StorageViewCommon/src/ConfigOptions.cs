@@ -184,7 +184,7 @@ namespace StorageViewCommon {
         cryptStream.Close();
         return Convert.ToBase64String(memoryStream.ToArray());
       } catch (Exception e) {
-        Trace.TraceError("Error saving password: ", e);
+        Trace.TraceError("Error saving password: {0}", e);
         return "";
       }
     }
@@ -207,7 +207,7 @@ namespace StorageViewCommon {
         cryptStream.Close();
         return System.Text.Encoding.UTF8.GetString(memoryStream.ToArray());
       } catch (Exception e) {
-        Trace.TraceError("Error getting password: ", e);
+        Trace.TraceError("Error getting password: {0}", e);
         return "";
       }
     }

@@ -21,7 +21,7 @@ namespace StorageViewCommon {
 
       EventWaitHandleAccessRule accessRule = new EventWaitHandleAccessRule(localSidSec, EventWaitHandleRights.FullControl, AccessControlType.Allow);
       ewhs.AddAccessRule(accessRule);
-      accessRule = new EventWaitHandleAccessRule(usersSid, EventWaitHandleRights.FullControl, AccessControlType.Allow);
+      accessRule = new EventWaitHandleAccessRule(usersSid, EventWaitHandleRights.Synchronize | EventWaitHandleRights.Modify, AccessControlType.Allow);
       ewhs.AddAccessRule(accessRule);
 
       return ewhs;
@@ -40,7 +40,7 @@ namespace StorageViewCommon {
 
       MutexAccessRule accessRule = new MutexAccessRule(localSidSec, MutexRights.FullControl, AccessControlType.Allow);
       mtxs.AddAccessRule(accessRule);
-      accessRule = new MutexAccessRule(usersSid, MutexRights.FullControl, AccessControlType.Allow);
+      accessRule = new MutexAccessRule(usersSid, MutexRights.Synchronize | MutexRights.Modify, AccessControlType.Allow);
       mtxs.AddAccessRule(accessRule);
 
       return mtxs;
@@ -59,7 +59,7 @@ namespace StorageViewCommon {
 
       FileSystemAccessRule fileSysRule = new FileSystemAccessRule(localSidSec, FileSystemRights.FullControl, AccessControlType.Allow);
       fs.AddAccessRule(fileSysRule);
-      fileSysRule = new FileSystemAccessRule(usersSid, FileSystemRights.FullControl, AccessControlType.Allow);
+      fileSysRule = new FileSystemAccessRule(usersSid, FileSystemRights.Read | FileSystemRights.Write, AccessControlType.Allow);
       fs.AddAccessRule(fileSysRule);
 
       return fs;

@@ -109,7 +109,7 @@ namespace StorageView.Tests
         }
 
         [Fact]
-        public void EachSecurityDescriptorGivesFullControlToLocalSystemAndUsers()
+        public void EachSecurityDescriptorGivesFullControlToLocalSystemOnly()
         {
             SecurityIdentifier system = new SecurityIdentifier(WellKnownSidType.LocalSystemSid, null);
             SecurityIdentifier users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
@@ -118,12 +118,15 @@ namespace StorageView.Tests
             var mutexRules = SecurityUtils.createMutexSecurity().GetAccessRules(true, false, typeof(SecurityIdentifier)).Cast<MutexAccessRule>();
             var fileRules = SecurityUtils.createFileSecurity().GetAccessRules(true, false, typeof(SecurityIdentifier)).Cast<FileSystemAccessRule>();
 
-            foreach (SecurityIdentifier sid in new[] { system, users })
-            {
-                Assert.Contains(eventRules, r => r.IdentityReference.Equals(sid) && r.AccessControlType == AccessControlType.Allow && r.EventWaitHandleRights == EventWaitHandleRights.FullControl);
-                Assert.Contains(mutexRules, r => r.IdentityReference.Equals(sid) && r.AccessControlType == AccessControlType.Allow && r.MutexRights == MutexRights.FullControl);
-                Assert.Contains(fileRules, r => r.IdentityReference.Equals(sid) && r.AccessControlType == AccessControlType.Allow && r.FileSystemRights == FileSystemRights.FullControl);
-            }
+            Assert.Contains(eventRules, r => r.IdentityReference.Equals(system) && r.AccessControlType == AccessControlType.Allow && r.EventWaitHandleRights == EventWaitHandleRights.FullControl);
+            Assert.Contains(mutexRules, r => r.IdentityReference.Equals(system) && r.AccessControlType == AccessControlType.Allow && r.MutexRights == MutexRights.FullControl);
+            Assert.Contains(fileRules, r => r.IdentityReference.Equals(system) && r.AccessControlType == AccessControlType.Allow && r.FileSystemRights == FileSystemRights.FullControl);
+            // Users may wait on and signal the event and mutex and read and write the files, but
+            // not delete them or change their owner or permissions.
+            Assert.Equal(EventWaitHandleRights.Synchronize | EventWaitHandleRights.Modify, eventRules.Single(r => r.IdentityReference.Equals(users)).EventWaitHandleRights);
+            Assert.Equal(MutexRights.Synchronize | MutexRights.Modify, mutexRules.Single(r => r.IdentityReference.Equals(users)).MutexRights);
+            // .NET Framework adds Synchronize to a file's allow rule, Mono does not.
+            Assert.Equal(FileSystemRights.Read | FileSystemRights.Write, fileRules.Single(r => r.IdentityReference.Equals(users)).FileSystemRights & ~FileSystemRights.Synchronize);
         }
     }
 }
