@@ -39,6 +39,9 @@ namespace StorageView.Tests
                 ComboBox warning = Field<ComboBox>(dialog, "minUtilization");
                 TextBox password = Field<TextBox>(dialog, "passwordText");
                 Button connect = Field<Button>(dialog, "btnConnect");
+                Field<TextBox>(dialog, "webAdressText").Text = "vc.lab.local";
+                Field<TextBox>(dialog, "userNameText").Text = "administrator";
+                password.Text = "vmware";
                 dialog.Show();
                 warning.Focus();
                 warning.SelectedIndex = 3; // 25 ms, the alarm level
@@ -46,6 +49,9 @@ namespace StorageView.Tests
                 // Validating keeps focus on the warning level while the levels conflict.
                 password.Focus();
                 Assert.Same(warning, dialog.ActiveControl);
+                // Enter does not save while the connect button is disabled.
+                Call(dialog, "configureTool_KeyDown", warning, new KeyEventArgs(Keys.Return));
+                Assert.False(StorageViewConfig.configExists());
                 warning.SelectedIndex = 2;
                 Assert.True(connect.Enabled);
                 password.Focus();

@@ -15,7 +15,7 @@ namespace StorageView
             // A null input gives an empty string instead of throwing.
             if (text == null) return output;
             for (int i = 0; i < text.Length; ++i)
-                output += "\\u" + (int)text[i] + "\\'3f"; /// '3f is question Mark
+                output += "\\u" + (short)text[i] + "\\'3f"; /// '3f is question Mark
             return output;
         }
 
@@ -39,6 +39,8 @@ namespace StorageView
         public static void clearAppBorder(Graphics graphics, System.Windows.Forms.Panel panel)
         {
             Rectangle rec = new Rectangle(0, 0, panel.Width, panel.Height);
+            ControlPaint.DrawBorder(graphics, rec, panel.BackColor, ButtonBorderStyle.Solid);
+            rec = new Rectangle(1, 1, panel.Width - 2, panel.Height - 2);
             ControlPaint.DrawBorder(graphics, rec, panel.BackColor, ButtonBorderStyle.Solid);
         }
 

@@ -309,8 +309,9 @@ namespace StorageView
 
         private void configureTool_KeyDown(object sender, KeyEventArgs e)
         {
-            // Enter in any field, or on the form itself, submits the dialog.
-            if (e.KeyCode == Keys.Return)
+            // Enter in any field, or on the form itself, submits the dialog while the connect
+            // button is enabled.
+            if (e.KeyCode == Keys.Return && btnConnect.Enabled)
                 ConnectClick();
         }
 

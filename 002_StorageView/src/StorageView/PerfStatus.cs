@@ -181,9 +181,9 @@ namespace StorageView
                 {
                     return 1;
                 }
-                // Sorts by latency, highest first. Differences under 0.5 ms round to 0 and count
-                // as equal, for example 10.4 against 10.0. Nulls sort ahead of real links.
-                return -Math.Sign(Math.Round(x.LinkLatency - y.LinkLatency));
+                // Sorts by latency rounded to whole milliseconds, highest first, so 10.4 and 10.0
+                // count as equal. Nulls sort ahead of real links.
+                return -Math.Sign(Math.Round(x.LinkLatency) - Math.Round(y.LinkLatency));
             }
         }
     }

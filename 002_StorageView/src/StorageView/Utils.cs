@@ -165,14 +165,19 @@ namespace StorageView
             foreach (System.Diagnostics.Process process in processes)
             {
                 // Only the file name is compared, not the full path, so the same executable
-                // started from another folder also counts. Reading MainModule of another process
-                // can throw, for example for a process of another user, and nothing here catches
-                // that.
+                // started from another folder also counts. A process whose MainModule can't be
+                // read, for example one of another user, is skipped.
                 if (process.Id != currentProcess.Id)
                 {
-                    if (System.IO.Path.GetFileName(process.MainModule.FileName)
-                           == System.IO.Path.GetFileName(currentProcess.MainModule.FileName))
-                        return true;
+                    try
+                    {
+                        if (System.IO.Path.GetFileName(process.MainModule.FileName)
+                               == System.IO.Path.GetFileName(currentProcess.MainModule.FileName))
+                            return true;
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
                 }
             }
             return false;

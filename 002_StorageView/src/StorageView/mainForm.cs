@@ -1128,6 +1128,8 @@ namespace StorageView
             catch (WebException e)
             {
                 Utils.LogError(String.Format("Error connecting to {0}", strServer), e);
+                if (e.Response != null)
+                    e.Response.Close();
                 if (e.Status == WebExceptionStatus.TrustFailure || e.Status == WebExceptionStatus.ProtocolError)
                 {
                     return true;

@@ -17,6 +17,11 @@ namespace StorageView
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                barFont.Dispose();
+                latFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -117,8 +117,7 @@ namespace StorageView {
                      // display only the first X (8) VMs 
                      int i = 0;
                      // The loop stops after filling every slot in vms, so at most eight VMs are
-                     // shown; lblGotMore is set as soon as the last slot is filled, even when the
-                     // link has exactly eight VMs.
+                     // shown; lblGotMore is set when the link has more VMs than that.
                      foreach (
                          KeyValuePair<string, Vm> kvp in
                              link.Id2VMs) {
@@ -130,7 +129,7 @@ namespace StorageView {
 
                         i++;
                         if (i >= vms.Count) {
-                           lblGotMore.Visible = true;
+                           lblGotMore.Visible = link.Id2VMs.Count > i;
                            break;
                         }
                      }
