@@ -240,7 +240,7 @@ namespace StorageView
                 // Accepts dotted host names whose labels are alphanumeric with inner hyphens and
                 // whose last part is 2–6 letters. "vc.example.com" matches; a single label such as
                 // "vcenter" does not.
-                Regex isValidIP = new Regex(@"^[a-zA-Z0-9][a-zA-Z0-9-]{0,61}[a-zA-Z0-9]((\.|-)[a-zA-Z0-9][a-zA-Z0-9-]{0,61}[a-zA-Z0-9])*\.[a-zA-Z]{2,6}$");
+                Regex isValidHostName = new Regex(@"^[a-zA-Z0-9][a-zA-Z0-9-]{0,61}[a-zA-Z0-9]((\.|-)[a-zA-Z0-9][a-zA-Z0-9-]{0,61}[a-zA-Z0-9])*\.[a-zA-Z]{2,6}$");
 
                 if (uri != null)
                 {
@@ -252,7 +252,7 @@ namespace StorageView
                     config.serviceAdress = string.Format("http://{0}/trayWS", ip.ToString());
                     config.urlAdress = string.Format("http://{0}/", ip.ToString());
                 }
-                else if (isValidIP.IsMatch(webAdressText.Text))
+                else if (isValidHostName.IsMatch(webAdressText.Text))
                 {
                     config.serviceAdress = string.Format("http://{0}/trayWS", webAdressText.Text);
                     config.urlAdress = string.Format("http://{0}/", webAdressText.Text);

@@ -50,15 +50,15 @@ namespace StorageView
         /// gives "999Kbps", 1,999 gives "1Mbps" and 2,500,000 gives "2Gbps". Zero and negative
         /// values fall through to the last branch unchanged.
         /// </summary>
-        public static string GetBpsStringFromKbps(long bytes)
+        public static string GetBpsStringFromKbps(long kbps)
         {
-            if (bytes >= 1e9)
-                return string.Format("{0}{1}", (long)(bytes / 1e9), "Tbps");
-            if (bytes >= 1e6)
-                return string.Format("{0}{1}", (long)(bytes / 1e6), "Gbps");
-            if (bytes >= 1000d)
-                return string.Format("{0}{1}", (long)(bytes / 1000d), "Mbps");
-            return string.Format("{0}{1}", bytes, "Kbps");
+            if (kbps >= 1e9)
+                return string.Format("{0}{1}", (long)(kbps / 1e9), "Tbps");
+            if (kbps >= 1e6)
+                return string.Format("{0}{1}", (long)(kbps / 1e6), "Gbps");
+            if (kbps >= 1000d)
+                return string.Format("{0}{1}", (long)(kbps / 1000d), "Mbps");
+            return string.Format("{0}{1}", kbps, "Kbps");
         }
 
         /// <summary>

@@ -50,8 +50,8 @@ namespace StorageView
                 try
                 {
                     Utils.LogInfo("Retrieve performance counter information from ESX/VC");
-                    ManagedObjectReference propertyCollector = clientInfo.Connection.ServiceContent.perfManager;
-                    PerfCounterInfo[] perfMgrCounterArr = (PerfCounterInfo[])clientInfo.SvcUtil.getDynamicProperty(propertyCollector, "perfCounter");
+                    ManagedObjectReference perfManager = clientInfo.Connection.ServiceContent.perfManager;
+                    PerfCounterInfo[] perfMgrCounterArr = (PerfCounterInfo[])clientInfo.SvcUtil.getDynamicProperty(perfManager, "perfCounter");
                     PerfCounterInfo totalLatencyCounterInfo = null;
                     PerfCounterInfo usageMhzCounterInfo = null;
                     PerfCounterInfo memActiveCounterInfo = null;
@@ -286,7 +286,7 @@ namespace StorageView
                                 if (nonNfsDataStore)
                                 {
                                   hd.IoLatency = getMaxAverageMetricValue(clientInfo, 
-                                                                          propertyCollector, 
+                                                                          perfManager, 
                                                                           hostObj.obj, 
                                                                           totalLatencyCounterInfo, 
                                                                           20);
@@ -445,14 +445,14 @@ namespace StorageView
                                 // The counter is in MHz, so it is scaled to Hz, e.g. 1500 MHz
                                 // becomes 1,500,000,000 Hz.
                                 vmStats.cpuUsage = getMaxAverageMetricValue(clientInfo, 
-                                                                            propertyCollector, 
+                                                                            perfManager, 
                                                                             virtualMachineOC.obj, 
                                                                             usageMhzCounterInfo, 
                                                                             20) * 1000 * 1000;
                                 // The counter is in KB, so it is scaled to bytes, e.g. 2048 KB
                                 // becomes 2,097,152 bytes.
                                 vmStats.memUsage = getMaxAverageMetricValue(clientInfo, 
-                                                                            propertyCollector, 
+                                                                            perfManager, 
                                                                             virtualMachineOC.obj, 
                                                                             memActiveCounterInfo, 
                                                                             20) * 1024;
