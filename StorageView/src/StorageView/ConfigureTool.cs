@@ -162,13 +162,6 @@ namespace StorageView
 
             if (config != null)
             {
-                if (config.urlAdress != null)
-                    config.urlAdress.Equals(webAdressText.Text);
-
-                if (config.password != null && config.password.Equals(ConfigOptions.encryptString(passwordText.Text)))
-                    if (config.userName != null)
-                        config.userName.Equals(userNameText.Text);
-
                 // Writes the file only when some field differs from the loaded config; the
                 // password is compared in encrypted form. If nothing changed, saveFlag stays true
                 // and the dialog still closes with OK.

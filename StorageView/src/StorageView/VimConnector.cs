@@ -223,7 +223,6 @@ namespace StorageView
                             {
                                 foreach (DynamicProperty dp in dynamicProperties)
                                 {
-                                    string name = dp.name;
                                     if (dp.name.Equals("hardware"))
                                     {
                                         hhi = (HostHardwareInfo)dp.val;

@@ -737,8 +737,6 @@ namespace StorageView
             }
             ucOverallHost1.UpdateOverallTexts();
 
-            int i = 0;
-
             try
             {
                 // On a parse failure the previous warn value is kept; on first run it stays 0.
@@ -763,7 +761,6 @@ namespace StorageView
             PerfPair pair = Analyzer.CheckStates(data.Links, warn, alarm, null);
             foreach (ucBN bn in ucBNStrip1.BNs)
             {
-                i++;
                 bn.YellowZone = (float)warn;
                 bn.RedZone = (float)alarm;
             }
@@ -1068,7 +1065,7 @@ namespace StorageView
         {
             if (!loadingData && iconList.Count > 0 && pos < iconList.Count)
             {
-                Icon load = iconList.ToArray()[pos];
+                Icon load = iconList[pos];
                 notifyIconMainForm.Icon = load;
                 pos++;
                 if (pos == iconList.Count)

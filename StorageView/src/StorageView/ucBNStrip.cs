@@ -72,7 +72,7 @@ namespace StorageView
 			// 
 			this.pbSel5.BackColor = System.Drawing.Color.Transparent;
 
-			this.pbSel5.Image = (System.Drawing.Image)(resources.selbottom4);
+			this.pbSel5.Image = resources.selbottom4;
 
 			this.pbSel5.Location = new System.Drawing.Point(383, 243);
 			this.pbSel5.Name = "pbSel5";
@@ -85,7 +85,7 @@ namespace StorageView
 			// 
 			this.pbSel4.BackColor = System.Drawing.Color.Transparent;
 
-			this.pbSel4.Image = (System.Drawing.Image)(resources.selbottom3);
+			this.pbSel4.Image = resources.selbottom3;
 
 			this.pbSel4.Location = new System.Drawing.Point(383, 243);
 			this.pbSel4.Name = "pbSel4";
@@ -96,7 +96,7 @@ namespace StorageView
 			// 
 			// pbSel3
 			// 
-			this.pbSel3.Image = (System.Drawing.Image)(resources.selbottom1);
+			this.pbSel3.Image = resources.selbottom1;
 
 			this.pbSel3.Location = new System.Drawing.Point(381, 243);
 			this.pbSel3.Name = "pbSel3";
@@ -107,7 +107,7 @@ namespace StorageView
 			// 
 			// pbSel2
 			// 
-			this.pbSel2.Image = (System.Drawing.Image)(resources.selbottom1);
+			this.pbSel2.Image = resources.selbottom1;
 
 			this.pbSel2.Location = new System.Drawing.Point(230, 243);
 			this.pbSel2.Name = "pbSel2";
@@ -118,7 +118,7 @@ namespace StorageView
 			// 
 			// pbSel1
 			// 
-			this.pbSel1.Image = (System.Drawing.Image)(resources.selbottom1);
+			this.pbSel1.Image = resources.selbottom1;
 
 			this.pbSel1.Location = new System.Drawing.Point(81, 243);
 			this.pbSel1.Name = "pbSel1";
