@@ -132,7 +132,7 @@ namespace StorageView
                 int excludeYellowVMs = 0;
                 // Only the first five excludes count. Their states come from the loop above, so an
                 // exclude that is not in links keeps its old state.
-                for (int i = 0; i < Math.Min(excludes.Count, 5); i++)
+                for (int i = 0; i < Math.Min(excludes.Count, Consts.MostBusyNumber); i++)
                 {
                     Link ul = excludes[i];
                     if (ul != null)

@@ -141,8 +141,8 @@ namespace StorageView
         public static string CheckLabelVmName(string srcName)
         {
             if (srcName != null)
-                if (srcName.Length > 18)
-                    return string.Format("{0}...", srcName.Substring(0, 18));
+                if (srcName.Length > Consts.maxVMNameLength)
+                    return string.Format("{0}...", srcName.Substring(0, Consts.maxVMNameLength));
             return srcName;
         }
 

@@ -792,7 +792,7 @@ namespace StorageView
             List<Link> mostBuzy = Analyzer.GetMostBusy(data.Links);
             // With more than five busy links the last one is passed on as the overflow link for
             // the overall panel.
-            if (mostBuzy.Count > 5)
+            if (mostBuzy.Count > Consts.MostBusyNumber)
             {
                 overLink = mostBuzy[mostBuzy.Count - 1];
             }
@@ -1450,13 +1450,13 @@ namespace StorageView
         /// </summary>
         private void CheckMainSizes()
         {
-            if (this.Width != 1014)
+            if (this.Width != Consts.forceWidth)
             {
-                this.Width = 1014;
+                this.Width = Consts.forceWidth;
             }
-            if (this.Height != 734)
+            if (this.Height != Consts.forceHeight)
             {
-                this.Height = 734;
+                this.Height = Consts.forceHeight;
             }
         }
 

@@ -174,7 +174,7 @@ namespace StorageView
                 if (Selected)
                 {
                     mg = resources.blackarrow;
-                    using (Pen pn = new Pen(orangeSel, 2))
+                    using (Pen pn = new Pen(orangeSel, Consts.selPenWidth))
                     {
                         // The border stops 13 px short of linkHeight, and the line drops from
                         // there to y 220, the bottom edge of the 220 px tall control.

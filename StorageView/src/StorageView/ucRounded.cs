@@ -90,8 +90,7 @@ namespace StorageView
 
             // Upper-Left corner
 
-            Size ulSize = new Size(ulWidth, ulHeight);
-            Rectangle ulRect = new Rectangle(new Point(0, 0), new Size(ulWidth, ulHeight));
+            Rectangle ulRect = new Rectangle(ulPoint, new Size(ulWidth, ulHeight));
 
             // Copies the source pixels unscaled because the destination and source rectangles are
             // the same size.
@@ -126,7 +125,7 @@ namespace StorageView
             Point ubPoint = new Point(ulWidth, 0);
             // Spans between the corners with 3 pixels of overlap and stretches the 180x4 source,
             // e.g. Width 280 gives 280-12-16+3 = 255 pixels.
-            Rectangle ubRect = new Rectangle(ubPoint, new Size(this.Width - ulWidth - urWidth + 3, 4));
+            Rectangle ubRect = new Rectangle(ubPoint, new Size(this.Width - ulWidth - urWidth + 3, ubHeight));
 
             g.DrawImage(resources.ub, ubRect, 0, 0, ubWidth, ubHeight, GraphicsUnit.Pixel, ulAttrs);
 
@@ -135,7 +134,7 @@ namespace StorageView
             Point lbPoint = new Point(0, ulHeight);
             // Overlaps the corners by one pixel and stretches the 210-pixel source, e.g. Height 78
             // gives 78-11-11+1 = 57 pixels.
-            Rectangle lbRect = new Rectangle(lbPoint, new Size(3, this.Height - ulHeight - dlHeight + 1));
+            Rectangle lbRect = new Rectangle(lbPoint, new Size(lbWidth, this.Height - ulHeight - dlHeight + 1));
 
             g.DrawImage(resources.lb, lbRect, 0, 0, lbWidth, lbHeight, GraphicsUnit.Pixel, ulAttrs);
         }

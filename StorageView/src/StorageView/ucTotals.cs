@@ -164,7 +164,7 @@ namespace StorageView {
 
       private void plVm_Paint(object sender, PaintEventArgs e) {
          // Draws a 2 px orange frame inset by 2 px on each side of the panel.
-         using (System.Drawing.Pen pen = new System.Drawing.Pen(this.orangeSel, 2)) {
+         using (System.Drawing.Pen pen = new System.Drawing.Pen(this.orangeSel, Consts.selPenWidth)) {
             e.Graphics.DrawRectangle(pen,
                 new Rectangle(2, 2, plVm.Width - 4, plVm.Height - 4));
          }
