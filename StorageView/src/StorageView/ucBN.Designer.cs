@@ -37,8 +37,8 @@ namespace StorageView
             this.btnShowDetails = new System.Windows.Forms.Button();
             this.lblHost = new System.Windows.Forms.Label();
             this.lblDS = new System.Windows.Forms.Label();
-            this.hostToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.dsToolTip = new System.Windows.Forms.ToolTip(this.components);
+            this.hostToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.SuspendLayout();
             // 
             // btnShowDetails
@@ -98,8 +98,8 @@ namespace StorageView
         private System.Windows.Forms.Button btnShowDetails;
         private System.Windows.Forms.Label lblHost;
         private System.Windows.Forms.Label lblDS;
-        private System.Windows.Forms.ToolTip hostToolTip;
         private System.Windows.Forms.ToolTip dsToolTip;
+        private System.Windows.Forms.ToolTip hostToolTip;
 
 
     }

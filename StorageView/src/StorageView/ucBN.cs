@@ -9,7 +9,7 @@ namespace StorageView
     {
         public int NeckWidth { get; set; }
         /// <summary>
-        /// Set only in the constructor, and never read in the code shown.
+        /// Set only in the constructor, and never read.
         /// </summary>
         public float Tension { get; private set; }
 
@@ -125,10 +125,9 @@ namespace StorageView
                     lblDS.Text = "N/A";
                     lblHost.Text = "N/A";
                 }
-                // The tooltips are crossed: hostToolTip is attached to the datastore label and
-                // dsToolTip to the host label. Each one shows its own label's text.
-                hostToolTip.SetToolTip(lblDS, lblDS.Text);
-                dsToolTip.SetToolTip(lblHost, lblHost.Text);
+                // Each label's tooltip shows the label's own text.
+                dsToolTip.SetToolTip(lblDS, lblDS.Text);
+                hostToolTip.SetToolTip(lblHost, lblHost.Text);
             }
             finally
             {
