@@ -49,12 +49,14 @@ namespace StorageView
         }
 
         /// <summary>
-        /// Sets the link and refreshes the labels. Passing null resets everything to "N/A".
+        /// Sets the link, refreshes the labels and repaints the control. Passing null resets
+        /// everything to "N/A".
         /// </summary>
         public void SetLink(Link link)
         {
             this.link = link;
             UpdateData();
+            Invalidate();
         }
 
         public void SelClick()
@@ -93,6 +95,8 @@ namespace StorageView
                     lblDS.ForeColor = Color.DimGray;
                     lblHost.ForeColor = Color.DimGray;
                 }
+                // The border, arrow and latency text depend on the selection.
+                Invalidate();
             }
         }
 
