@@ -37,12 +37,12 @@ namespace StorageView
         //trace writing methods
         public static void LogInfo(string info)
         {
-            System.Diagnostics.Trace.WriteLine(string.Format("{0}: {1}", System.DateTime.Now.ToString(), info));
+            System.Diagnostics.Trace.WriteLine(string.Format(Consts.traceFormat, System.DateTime.Now.ToString(), info));
         }
 
         public static void LogError(string info, System.Exception exc)
         {
-            System.Diagnostics.Trace.WriteLine(string.Format("{0}: {1} - {2}", System.DateTime.Now.ToString(), info, exc.Message));
+            System.Diagnostics.Trace.WriteLine(string.Format(Consts.traceErrorFormat, System.DateTime.Now.ToString(), info, exc.Message));
         }
 
         /// <summary>
@@ -53,12 +53,12 @@ namespace StorageView
         public static string GetBpsStringFromKbps(long kbps)
         {
             if (kbps >= 1e9)
-                return string.Format("{0}{1}", (long)(kbps / 1e9), "Tbps");
+                return string.Format(Consts.ValOf, (long)(kbps / 1e9), "Tbps");
             if (kbps >= 1e6)
-                return string.Format("{0}{1}", (long)(kbps / 1e6), "Gbps");
+                return string.Format(Consts.ValOf, (long)(kbps / 1e6), "Gbps");
             if (kbps >= 1000d)
-                return string.Format("{0}{1}", (long)(kbps / 1000d), "Mbps");
-            return string.Format("{0}{1}", kbps, "Kbps");
+                return string.Format(Consts.ValOf, (long)(kbps / 1000d), "Mbps");
+            return string.Format(Consts.ValOf, kbps, "Kbps");
         }
 
         /// <summary>
@@ -89,13 +89,13 @@ namespace StorageView
             switch (state)
             {
                 case VmStorageViewState.PerfAlarm:
-                    return "{0} {1} Causing Performance Problems";
+                    return Consts.perfAlarmTemplate;
 
                 case VmStorageViewState.WasteAlarm:
-                    return "{0} {1} Being Wasted";
+                    return Consts.wasteAlarmTemplate;
 
                 default:
-                    return "{0} {1} Configured Properly";
+                    return Consts.okTemplate;
             }
         }
 
@@ -131,7 +131,7 @@ namespace StorageView
             if (quantity == 1)
                 return txt1;
             else
-                return string.Format(txt, quantity >= 0 ? quantity.ToString() : "N/A");
+                return string.Format(txt, quantity >= 0 ? quantity.ToString() : Consts.na);
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace StorageView
         {
             if (srcName != null)
                 if (srcName.Length > Consts.maxVMNameLength)
-                    return string.Format("{0}...", srcName.Substring(0, Consts.maxVMNameLength));
+                    return string.Format(Consts.cutVMTemplate, srcName.Substring(0, Consts.maxVMNameLength));
             return srcName;
         }
 

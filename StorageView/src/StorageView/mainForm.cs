@@ -874,7 +874,7 @@ namespace StorageView
 
                 // Loading stays on while the collector is busy or no server is known, unless the
                 // current status already reports no data.
-                loadingData = (data.State == "collecting" || data.Esx == null) && (curStatus == null || !curStatus.noData());
+                loadingData = (data.State == Consts.collecting || data.Esx == null) && (curStatus == null || !curStatus.noData());
                 inProcess = loadingData;
 
                 RefreshIndicators();
@@ -954,7 +954,7 @@ namespace StorageView
                 return;
             }
 
-            loadingData = data.State == "collecting";
+            loadingData = data.State == Consts.collecting;
             String addr = getAddress();
             // A snapshot from a different address than the configured one is treated as still
             // loading.
@@ -970,8 +970,8 @@ namespace StorageView
                 return;
             }
 
-            if ((data.State == "error") ||
-                (data.Id2ds.Count == 0 && data.Id2host.Count == 0 && data.Links.Count == 0 && data.State != "collecting"))
+            if ((data.State == Consts.error) ||
+                (data.Id2ds.Count == 0 && data.Id2host.Count == 0 && data.Links.Count == 0 && data.State != Consts.collecting))
             {
                 // Errors and empty data during the first 20 seconds after start are shown as
                 // loading, giving collection time to produce results.

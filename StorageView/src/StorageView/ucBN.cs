@@ -119,15 +119,15 @@ namespace StorageView
                     Int32 lat = (Int32)Math.Round(this.link.LinkLatency);
                     NeckWidth = lat;
                     LatencyValue = lat.ToString();
-                    lblDS.Text = link.ds == null ? "N/A" : link.ds.Name;
-                    lblHost.Text = link.host == null ? "N/A" : link.host.Address;
+                    lblDS.Text = link.ds == null ? Consts.na : link.ds.Name;
+                    lblHost.Text = link.host == null ? Consts.na : link.host.Address;
                 }
                 else
                 {
                     NeckWidth = -1;
-                    LatencyValue = "N/A";
-                    lblDS.Text = "N/A";
-                    lblHost.Text = "N/A";
+                    LatencyValue = Consts.na;
+                    lblDS.Text = Consts.na;
+                    lblHost.Text = Consts.na;
                 }
                 // Each label's tooltip shows the label's own text.
                 dsToolTip.SetToolTip(lblDS, lblDS.Text);
@@ -195,7 +195,7 @@ namespace StorageView
                 {
                     // "N/A" is drawn as it is. Any other value goes into latencyFormat, whose wide
                     // spaces are meant to wrap under WordBreak.
-                    TextRenderer.DrawText(e.Graphics, LatencyValue == "N/A" ? "N/A" : string.Format(latencyFormat, LatencyValue), latFont, latRect,
+                    TextRenderer.DrawText(e.Graphics, LatencyValue == Consts.na ? Consts.na : string.Format(latencyFormat, LatencyValue), latFont, latRect,
                         selected ? Color.Black : Color.DimGray, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
                 }
             }

@@ -26,8 +26,8 @@ namespace StorageView
         {
             // Each call passes a plural format with {0} for the count and a separate fixed text
             // for exactly one VM.
-            lblPermOther.Text = Utils.GetOverallText(status.PerfVMs, "Performance of {0} VMs is being Adversely Impacted", "Performance of 1 VM is being Adversely Impacted");
-            lblWastedOther.Text = Utils.GetOverallText(status.WarnVMs, "{0} VMs may be Experiencing Issues", "1 VM may be Experiencing Issues");
+            lblPermOther.Text = Utils.GetOverallText(status.PerfVMs, Consts.overallVMPerf, Consts.overallVMPerf1);
+            lblWastedOther.Text = Utils.GetOverallText(status.WarnVMs, Consts.overallVMWarn, Consts.overallVMWarn1);
 
             // The resulting label texts are logged as well, so the log shows what the user saw.
             Utils.LogInfo("Overall texts updated:");

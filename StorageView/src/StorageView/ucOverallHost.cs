@@ -86,8 +86,8 @@ namespace StorageView{
                 // For example, 3 problem links gives "Performance Problems on 3 Links", and 1 uses
                 // the singular text.
                 lblPerfLinks.Text = Utils.GetOverallText(status.PerfLinks
-                            , "Performance Problems on {0} Links"
-                            , "Performance Problems on 1 Link");
+                            , Consts.overallLinkPerf
+                            , Consts.overallLinkPerf1);
 
                 // The alarm icon and the OK icon share one position; exactly one of each pair is
                 // shown, and zero or a negative count counts as OK.
@@ -103,8 +103,8 @@ namespace StorageView{
                 }
 
                 lblWarnLinks.Text = Utils.GetOverallText(status.WarnLinks
-                            , "Potential Performance Issues with {0} Links"
-                            , "Potential Performance Issues with 1 Link");
+                            , Consts.overallLinkWarn
+                            , Consts.overallLinkWarn1);
 
                 if (status.WarnLinks <= 0)
                 {
@@ -118,8 +118,8 @@ namespace StorageView{
                 }
 
                 lblVMPerf.Text = Utils.GetOverallText(status.PerfVMs
-                            , "Performance of {0} VMs is being Adversely Impacted"
-                            , "Performance of 1 VM is being Adversely Impacted");
+                            , Consts.overallVMPerf
+                            , Consts.overallVMPerf1);
 
                 if (status.PerfVMs <= 0)
                 {
@@ -132,8 +132,8 @@ namespace StorageView{
                     pbVMPerfs.Visible = true;
                 }
                 lblVMWarn.Text = Utils.GetOverallText(status.WarnVMs
-                            , "{0} VMs may be Experiencing Issues"
-                            , "1 VM may be Experiencing Issues");
+                            , Consts.overallVMWarn
+                            , Consts.overallVMWarn1);
 
                 if (status.WarnVMs <= 0)
                 {

@@ -89,8 +89,8 @@ namespace StorageView {
                      connectors[aucBN.Name].Visible = true;
                   }
 
-                  string ds = (link.ds != null) ? link.ds.Name : "N/A";
-                  string host = (link.host != null) ? link.host.Address : "N/A";
+                  string ds = (link.ds != null) ? link.ds.Name : Consts.na;
+                  string host = (link.host != null) ? link.host.Address : Consts.na;
 
                   lblHost.Text = host;
                   lblDS.Text = ds;
@@ -106,7 +106,7 @@ namespace StorageView {
 
 
 
-                  string txtDisplay = string.Format("Affected VMs for the {0} to {1} Link", host, ds);
+                  string txtDisplay = string.Format(Consts.affectedTemplate, host, ds);
 
                   flpTooltip.SetToolTip(flpTotals, txtDisplay);
                   flpToolTip2.SetToolTip(lblCap1, txtDisplay);
