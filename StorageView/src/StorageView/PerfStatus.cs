@@ -122,7 +122,7 @@ namespace StorageView
                 }
             }
             // Taken before the exclusions, so it keeps the full counts.
-            var totalPair = new PerfStatus(redLinks, yellowLinks, redVMs, yellowVMs, links.Count);
+            var totalStatus = new PerfStatus(redLinks, yellowLinks, redVMs, yellowVMs, links.Count);
             // exclude exact links from calculations
             if (excludes != null)
             {
@@ -158,8 +158,8 @@ namespace StorageView
                 yellowVMs -= excludeYellowVMs;
             }
             // TotalLinks stays links.Count even after exclusions.
-            var pair = new PerfStatus(redLinks, yellowLinks, redVMs, yellowVMs, links.Count);
-            return new PerfPair(totalPair, pair);
+            var otherStatus = new PerfStatus(redLinks, yellowLinks, redVMs, yellowVMs, links.Count);
+            return new PerfPair(totalStatus, otherStatus);
         }
 
         /// <summary>
