@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using StorageView;
-using VimUtils;
 
 namespace StorageView
 {

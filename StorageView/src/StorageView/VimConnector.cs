@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using VimUtils;
-using StorageView;
 using VimApi;
 using StorageViewCommon;
 using System.Diagnostics;

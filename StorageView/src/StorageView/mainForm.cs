@@ -498,8 +498,7 @@ namespace StorageView
                         {
                             lock (statSync)
                             {
-                                string msg = "Collect. Data before collect\n" + summary;
-                                Utils.LogInfo(msg);
+                                Utils.LogInfo("Collect. Data before collect\n" + summary);
                             }
                             Utils.LogInfo("Collect. Loading data from VC or ESX...");
 
@@ -528,8 +527,7 @@ namespace StorageView
                         lock (statSync)
                         {
                             summary = sum;
-                            string msg = "Collect. Data after collect\n" + summary;
-                            Utils.LogInfo(msg);
+                            Utils.LogInfo("Collect. Data after collect\n" + summary);
                         }
                     }
                     finally
@@ -809,7 +807,6 @@ namespace StorageView
 		}
 
         private delegate void RefreshDel();
-        private delegate void ResDel();
 
         /// <summary>
         /// Serialized by reloadSync because the reload timer and file watcher can call it at the
@@ -1370,8 +1367,7 @@ namespace StorageView
             {
                 return;
             }
-            DateTime now = DateTime.Now;
-            int day = now.DayOfYear;
+            int day = DateTime.Now.DayOfYear;
             if (!day.ToString().Equals(config.lastReportDate))
             {
                 try
